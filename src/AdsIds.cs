@@ -128,6 +128,9 @@ public class AdsIds : MonoBehaviour
 
 		inappObj = inAppGameObject;
 
+		StartCoroutine(CheckCB_Permission());
+		StartCoroutine(DownloadJsonDescriptor());
+
 		}
 
 		catch (Exception E){
@@ -439,4 +442,16 @@ public class AdIdsObject
 	public string ironSourceId;
 	public string chartboostAppID;
 	public string chartboostAppSignature;
+}
+
+public enum BannerType
+{
+	Simple_Banner,
+	Smart_Banner
+}
+
+public enum ShowBannerEnum
+{
+	showBanner,
+	destroyBanner
 }
