@@ -113,17 +113,8 @@ public static class Program
 		Say("spinner after 1 s: z " + spinner.transform.rotation.eulerAngles.z);
 
 		test buttons = Add<test>("ad_test_buttons");
-		buttons.interadmob();
-		buttons.rewardAdmob();
-		buttons.CallBaner();
-		buttons.callIronRewarded();
-		buttons.CallIronInter();
-		buttons.CallApplovinInt();
-		buttons.CallApplovinRew();
-		buttons.unityAds();
-		buttons.unityReard();
 		buttons.CBinterstitial();
-		buttons.CBinterstitial();
+		TapAdButtons(buttons);
 		AdsIds.instance.ShowBanner();
 		AdsIds.instance.HideBanner();
 		Say("done");
@@ -274,6 +265,21 @@ public static class Program
 		decoration.star1 = Add<ParticleSystem>("star_1");
 		decoration.star2 = Add<ParticleSystem>("star_2");
 		return decoration;
+	}
+
+	/// <summary>The player taps each ad test button once.</summary>
+	public static void TapAdButtons(test buttons)
+	{
+		buttons.interadmob();
+		buttons.rewardAdmob();
+		buttons.CallBaner();
+		buttons.callIronRewarded();
+		buttons.CallIronInter();
+		buttons.CallApplovinInt();
+		buttons.CallApplovinRew();
+		buttons.unityAds();
+		buttons.unityReard();
+		buttons.CBinterstitial();
 	}
 
 	/// <summary>A tray item: pressed it leaves a copy, dragged it follows the pointer.</summary>

@@ -125,20 +125,11 @@ public class AdSettingsTests : GameTest
 		test buttons = Program.Add<test>("ad_test_buttons");
 		buttons.CBinterstitial();
 		Assert.DoesNotContain("Chartboost interstitial shown", Output);
-		buttons.CBinterstitial();
-		buttons.interadmob();
-		buttons.rewardAdmob();
-		buttons.CallBaner();
-		buttons.callIronRewarded();
-		buttons.CallIronInter();
-		buttons.CallApplovinInt();
-		buttons.CallApplovinRew();
-		buttons.unityAds();
-		buttons.unityReard();
-		Assert.EndsWith(string.Join("\n", "[ad] Chartboost interstitial cached", "[ad] Chartboost interstitial shown",
+		Program.TapAdButtons(buttons);
+		Assert.EndsWith(string.Join("\n", "[ad] Chartboost interstitial cached",
 			"[ad] AdMob interstitial shown", "[ad] AdMob rewarded shown", "[ad] AdMob banner admob-banner at Bottom shown",
 			"[ad] ironSource rewarded video shown", "[ad] ironSource interstitial shown", "[ad] AppLovin interstitial shown",
 			"[ad] AppLovin rewarded interstitial shown", "[ad] Unity Ads video shown", "[ad] Unity Ads rewardedVideo shown",
-			"Ad Finished. Rewarding player...\n"), Output.Replace("\r", ""));
+			"Ad Finished. Rewarding player...", "[ad] Chartboost interstitial shown\n"), Output.Replace("\r", ""));
 	}
 }
