@@ -20,7 +20,7 @@ namespace SimpleJSON
 
 		public JSONNode this[int index] { get { return new JSONNode(element[index]); } }
 
-		public int AsInt { get { return element.ValueKind == JsonValueKind.Number ? element.GetInt32() : int.TryParse((string)this, out int v) ? v : 0; } }
+		public int AsInt { get { return int.TryParse((string)this, out int v) ? v : 0; } }
 
 		public JSONArray AsArray { get { return element.ValueKind == JsonValueKind.Array ? new JSONArray(element) : null; } }
 
