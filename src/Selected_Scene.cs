@@ -6,7 +6,7 @@ using LitJson;
 using UnityEngine.SceneManagement;
 /// <summary>
 /// Two-state recipe book: Next shows Right_page[2] and Left_Page[1], Previous restores
-/// Right_page[0].
+/// Right_page[0] and Left_Page[0].
 /// </summary>
 public class Selected_Scene : MonoBehaviour {
 
@@ -59,10 +59,10 @@ public class Selected_Scene : MonoBehaviour {
     }
     IEnumerator page01_Method()
     {
-        // Both left pages stay hidden until Next shows Left_Page[1] again.
+        // At 0.5 s the left side swaps back to Left_Page[0].
         yield return new WaitForSeconds(0.5f);
         Left_Page[1].SetActive(false);
-        Left_Page[0].SetActive(false);
+        Left_Page[0].SetActive(true);
          yield return new WaitForSeconds(0.5f);
         Bountry_page.SetActive(false);
         Right_page[2].SetActive(false);

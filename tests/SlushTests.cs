@@ -60,6 +60,7 @@ public class MenuTests : GameTest
 		Assert.Equal(new[] { true, false }, new[] { book.Next_Btn.activeSelf, book.Previous_Btn.activeSelf });
 		Engine.Run(1.02f);
 		Assert.Equal(new[] { true, false, false }, book.Right_page.Select(p => p.activeSelf));
+		Assert.Equal(new[] { true, false }, book.Left_Page.Select(p => p.activeSelf));
 		Assert.Equal(0, book.Bountry_page.transform.localEulerAngles.y, 1);
 		Assert.Equal(2, Output.Split("[sound] click").Length - 1);
 	}
