@@ -24,8 +24,9 @@ public class Drag_Decorate : MonoBehaviour
         GameObject drag_item = Instantiate(gameObject);
         drag_item.transform.GetComponent<RectTransform>().localScale = itemScale;
 
-        // Parent is set before the position so that localPosition is read in Tray's space.
-        drag_item.transform.parent = Tray.transform;
+        // Parent is set, keeping the local scale, before the position so that localPosition is read
+        // in Tray's space.
+        drag_item.transform.SetParent(Tray.transform, false);
         drag_item.transform.localPosition = gameObject.transform.localPosition;
     }
 }

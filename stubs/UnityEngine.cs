@@ -202,14 +202,33 @@ namespace UnityEngine
 		readonly List<Transform> children = new List<Transform>();
 		public Vector3 localPosition, localEulerAngles, localScale = new Vector3(1, 1, 1);
 
+		/// <summary>As in Unity, a new parent keeps the world position and scale; SetParent(parent, false) keeps the local ones.</summary>
 		public Transform parent
 		{
 			get { return parentTransform; }
 			set
 			{
-				parentTransform?.children.Remove(this);
-				parentTransform = value;
-				value?.children.Add(this);
+				Vector3 world = position, scale = lossyScale, by = value == null ? new Vector3(1, 1, 1) : value.lossyScale;
+				SetParent(value, false);
+				position = world;
+				localScale = new Vector3(scale.x / by.x, scale.y / by.y, scale.z / by.z);
+			}
+		}
+
+		public void SetParent(Transform value, bool worldPositionStays)
+		{
+			if (worldPositionStays) { parent = value; return; }
+			parentTransform?.children.Remove(this);
+			parentTransform = value;
+			value?.children.Add(this);
+		}
+
+		public Vector3 lossyScale
+		{
+			get
+			{
+				Vector3 by = parent == null ? new Vector3(1, 1, 1) : parent.lossyScale;
+				return new Vector3(by.x * localScale.x, by.y * localScale.y, by.z * localScale.z);
 			}
 		}
 

@@ -161,6 +161,7 @@ public class DecorationTests : GameTest
 		Decoration_Controller decoration = Decorate(1);
 		decoration.OnClickDecoRtionNext();
 		GameObject cherry = Item(decoration, 0);
+		decoration.tray[0].transform.localScale = new Vector3(2, 2, 1);
 		Transform copy = Program.Press(cherry);
 		Assert.Equal("cherry(Clone)", copy.gameObject.name);
 		Assert.Same(decoration.tray[0].transform, copy.parent);
