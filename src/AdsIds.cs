@@ -121,7 +121,11 @@ public class AdsIds : MonoBehaviour
 		_ironId = PlayerPrefs.GetString ("ironSourceId", ironSourceId);
 
 		more_games = moreGames;
+		#if UNITY_ANDROID
 		rates_us = ratesusAndroid;
+		#else
+		rates_us = ratesusIOS;
+		#endif
 		privacy_policy = privacypolicy;
 
 		keys = InAppIds;
