@@ -206,21 +206,18 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return parentTransform; }
-			set
-			{
-				Vector3 world = position, scale = lossyScale, by = value == null ? new Vector3(1, 1, 1) : value.lossyScale;
-				SetParent(value, false);
-				position = world;
-				localScale = new Vector3(scale.x / by.x, scale.y / by.y, scale.z / by.z);
-			}
+			set { SetParent(value, true); }
 		}
 
 		public void SetParent(Transform value, bool worldPositionStays)
 		{
-			if (worldPositionStays) { parent = value; return; }
+			Vector3 world = position, scale = lossyScale, by = value == null ? new Vector3(1, 1, 1) : value.lossyScale;
 			parentTransform?.children.Remove(this);
 			parentTransform = value;
 			value?.children.Add(this);
+			if (!worldPositionStays) return;
+			position = world;
+			localScale = new Vector3(scale.x / by.x, scale.y / by.y, scale.z / by.z);
 		}
 
 		public Vector3 lossyScale
