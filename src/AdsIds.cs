@@ -138,7 +138,7 @@ public class AdsIds : MonoBehaviour
 		}
 
 		catch (Exception E){
-			GeneralScript._instance.SendExceptionEmail(E.Message.ToString() , "function not set");
+			GeneralScript._instance.SendExceptionEmail(E.Message , "function not set");
 		}
 	}
 
@@ -192,7 +192,7 @@ public class AdsIds : MonoBehaviour
 
 
 		catch (Exception E){
-			GeneralScript._instance.SendExceptionEmail(E.Message.ToString() , "function not set");
+			GeneralScript._instance.SendExceptionEmail(E.Message , "function not set");
 		}
 
 
@@ -253,7 +253,7 @@ public class AdsIds : MonoBehaviour
 	}
 
 	catch (Exception E){
-		GeneralScript._instance.SendExceptionEmail(E.Message.ToString() , "function not set");
+		GeneralScript._instance.SendExceptionEmail(E.Message , "function not set");
 	}
 
 	}
@@ -328,10 +328,6 @@ public class AdsIds : MonoBehaviour
 		{
 		    UpdateAdIdsInPlayerPref(adIdsObject);
 		}
-		else
-		{
-			
-		}
 	}
 
 	AdsIdsDescriptor parseResponse(string json)
@@ -349,7 +345,6 @@ public class AdsIds : MonoBehaviour
 		#region try
 		try
 		{
-			item = new AdIdsObject();
 			AdsIdsDescriptor descriptor = new AdsIdsDescriptor();
 			JSONNode jsonObj = SimpleJSON.JSON.Parse(json);
 
@@ -394,14 +389,14 @@ public class AdsIds : MonoBehaviour
 		return new AdIdsObject() {
 			AppTitle = (string)node["AppTitle"],
 			app_Id = (string)node["Id"],
-			updateCounter = Convert.ToInt32(((string)node["updateCounter"])),
-			pause_ads_sequence = Convert.ToInt32(((string)node["pause_ads_sequence"])),
-			menu_ads_sequence = Convert.ToInt32(((string)node["menu_ads_sequence"])),
-			gameEnd_ads_sequence = Convert.ToInt32(((string)node["gameEnd_ads_sequence"])),
-			selection_ads_sequence = Convert.ToInt32(((string)node["selection_ads_sequence"])),
-			rewarded_ads_sequence = Convert.ToInt32(((string)node["rewarded_ads_sequence"])),
-			show_banner = Convert.ToInt32(((string)node["show_banner"])),
-			banner_type = Convert.ToInt32(((string)node["banner_type"])),
+			updateCounter = Convert.ToInt32((string)node["updateCounter"]),
+			pause_ads_sequence = Convert.ToInt32((string)node["pause_ads_sequence"]),
+			menu_ads_sequence = Convert.ToInt32((string)node["menu_ads_sequence"]),
+			gameEnd_ads_sequence = Convert.ToInt32((string)node["gameEnd_ads_sequence"]),
+			selection_ads_sequence = Convert.ToInt32((string)node["selection_ads_sequence"]),
+			rewarded_ads_sequence = Convert.ToInt32((string)node["rewarded_ads_sequence"]),
+			show_banner = Convert.ToInt32((string)node["show_banner"]),
+			banner_type = Convert.ToInt32((string)node["banner_type"]),
 			admobBanner = (string)node["admobBanner"],
 			admobInterstial = (string)node["admobInterstial"],
 			admobRewarded = (string)node["admobRewarded"],
