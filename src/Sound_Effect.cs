@@ -98,23 +98,17 @@ public class Sound_Effect : MonoBehaviour
         // Same exclusive upper bound as above; the AudioSource is fetched again on each call
         // rather than using the cached one.
         int rand = Random.RandomRange(0, Drag_sound.Length);
-        AudioSource effectSource;
-        effectSource = this.GetComponent<AudioSource>();
-        effectSource.PlayOneShot(Drag_sound[rand]);
+        GetComponent<AudioSource>().PlayOneShot(Drag_sound[rand]);
     }
 
     public void Click_SoundPlay()
     {
         int rand = Random.RandomRange(0, Click_Sound.Length);
-        AudioSource effectSource;
-        effectSource = this.GetComponent<AudioSource>();
-        effectSource.PlayOneShot(Click_Sound[rand]);
+        GetComponent<AudioSource>().PlayOneShot(Click_Sound[rand]);
     }
     public void effect_SoundPlay()
     {
         int rand = Random.RandomRange(0, Effect_Sound.Length);
-        AudioSource effectSource;
-        effectSource = this.GetComponent<AudioSource>();
-        effectSource.PlayOneShot(Effect_Sound[rand]);
+        GetComponent<AudioSource>().PlayOneShot(Effect_Sound[rand]);
     }
 }
