@@ -280,11 +280,11 @@ public class AdsIds : MonoBehaviour
 
 
 
-		yield return StartCoroutine(updateNativeAds(www.text));
+		yield return StartCoroutine(updateAdIds(www.text));
 
 	}
 
-	private IEnumerator updateNativeAds(string responseJson)
+	private IEnumerator updateAdIds(string responseJson)
 	{
 
 		AdsIdsDescriptor descriptor = parseResponse(responseJson);
